@@ -34,9 +34,13 @@ namespace UnityEngine
                 s.started = true;
                 s.Call("Start");
             }
-            foreach (var name in new[] { "FixedUpdate", "Update" })
+            void Each(string name)
+            {
                 foreach (var s in Scripts().Where(s => s.started).ToList())
                     if (s.gameObject.activeSelf) s.Call(name);
+            }
+            Each("FixedUpdate");
+            Each("Update");
             foreach (var c in coroutines.ToList())
                 if (c.frame < frame && c.owner.gameObject.activeSelf && !c.routine.MoveNext()) coroutines.Remove(c);
             foreach (var i in invokes.ToList())
@@ -45,8 +49,7 @@ namespace UnityEngine
                     i.due += i.rate;
                     i.owner.Call(i.method);
                 }
-            foreach (var s in Scripts().Where(s => s.started).ToList())
-                if (s.gameObject.activeSelf) s.Call("LateUpdate");
+            Each("LateUpdate");
             foreach (var d in destroys.Where(d => d.due <= time + 0.001f).ToList())
             {
                 destroys.Remove(d);
